@@ -1,0 +1,21 @@
+using UnityEngine;
+
+/// <summary>An entity that reports certain facts about the gameplay to the players.</summary>
+public class Score: MonoBehaviour {
+	/// <summary>Indicates whether this entity reports to 1W or 2W.</summary>
+	public bool isGoal1 = false;
+
+	/// <summary>Called when the game starts.</summary>
+	private void Start() {
+		GetComponent<TextMesh>().text = "0";
+	}
+
+	/// <summary>Called at every frame.</summary>
+	private void Update() {
+		// isGoal1 shows Goal2's count, and the reverse. Both objects are looked up by name every
+		// frame.
+		GameObject o = isGoal1 ? GameObject.Find("Goal2") : GameObject.Find("Goal1");
+		Goal goal = o.GetComponent<Goal>();
+		GetComponent<TextMesh>().text = goal.goals.ToString();
+	}
+}
