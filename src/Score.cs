@@ -12,9 +12,8 @@ public class Score: MonoBehaviour {
 
 	/// <summary>Called at every frame.</summary>
 	private void Update() {
-		// isGoal1 shows Goal2's count, and the reverse. Both objects are looked up by name every
-		// frame.
-		GameObject o = isGoal1 ? GameObject.Find("Goal2") : GameObject.Find("Goal1");
+		// Both objects are looked up by name every frame.
+		GameObject o = isGoal1 ? GameObject.Find("Goal1") : GameObject.Find("Goal2");
 		Goal goal = o.GetComponent<Goal>();
 		GetComponent<TextMesh>().text = goal.goals.ToString();
 	}
