@@ -1,9 +1,9 @@
-// Plays the Unity engine's part for the scripts in src/: builds the objects of the scene, then plays
-// one frame for each line of standard input and prints what the players see.
+// Plays the Unity engine's part for the scripts in src/, in place of the engine and its scene.
 using System;
 using System.Globalization;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using static UnityEngine.GameObject;
 
 /// <summary>Builds the scene of the game and plays its frames.</summary>
 public static class Program {
@@ -19,7 +19,7 @@ public static class Program {
 
 	/// <summary>Builds the objects of the scene afresh and starts them.</summary>
 	public static void loadScene() {
-		GameObject.scene.Clear();
+		scene.Clear();
 		SceneManager.sceneToLoad = null;
 		GameObject ball = new GameObject("Ball") { tag = "ball" };
 		ball.AddComponent<Rigidbody>();
@@ -32,13 +32,10 @@ public static class Program {
 		add<TextMesh>("Score1", -2).gameObject.AddComponent<Score>().isGoal1 = true;
 		add<TextMesh>("Score2", 2).gameObject.AddComponent<Score>();
 		add<TextMesh>("Winner", 0);
-		foreach (GameObject o in GameObject.scene) {
-			o.SendMessage("Start");
-		}
+		scene.ForEach(o => o.SendMessage("Start"));
 	}
 
-	/// <summary>Plays one frame with the input that a line names, and tells what the players see.</summary>
-	/// <param name="line">Axes such as "Vertical=1" and keys such as "R", apart by spaces.</param>
+	/// <summary>Plays a frame with the axes ("Vertical=1") and keys ("R") that a line names, and tells what the players see.</summary>
 	public static string playFrame(string line) {
 		Input.axes.Clear();
 		Input.keysDown.Clear();
@@ -52,10 +49,8 @@ public static class Program {
 		}
 		Time.deltaTime = 0.1f;
 		moveBall();
-		foreach (GameObject o in GameObject.scene) {
-			o.SendMessage("Update");
-		}
-		Vector3 ball = GameObject.Find("Ball").transform.position;
+		scene.ForEach(o => o.SendMessage("Update"));
+		Vector3 ball = Find("Ball").transform.position;
 		string seen = $"ball {ball.x:0.##} {ball.y:0.##}, bumpers {height("Bumper1"):0.##} {height("Bumper2"):0.##}, "
 			+ $"score {text("Score1")} {text("Score2")} {text("Winner")}";
 		if (SceneManager.sceneToLoad != null) {
@@ -64,36 +59,34 @@ public static class Program {
 		return seen;
 	}
 
-	/// <summary>Adds an object with a component of type T to the scene, at the given place on the X-axis.</summary>
+	public static float height(string name) => Find(name).transform.position.y;
+
+	public static string text(string name) => Find(name).GetComponent<TextMesh>().text;
+
+	/// <summary>Adds an object with a component of type T to the scene, at x on the X-axis.</summary>
 	private static T add<T>(string name, float x) where T: Component, new() {
 		GameObject o = new GameObject(name);
 		o.transform.position.x = x;
 		return o.AddComponent<T>();
 	}
 
-	private static float height(string name) => GameObject.Find(name).transform.position.y;
-
-	private static string text(string name) => GameObject.Find(name).GetComponent<TextMesh>().text;
-
-	/// <summary>Moves the ball by its velocity, bounces it off the walls and the bumpers, and hands it to a goal it reaches.</summary>
+	/// <summary>Moves the ball, bounces it off the walls and the bumpers, and hands it to a goal it reaches.</summary>
 	private static void moveBall() {
-		GameObject ball = GameObject.Find("Ball");
+		GameObject ball = Find("Ball");
 		Rigidbody body = ball.GetComponent<Rigidbody>();
 		Vector3 from = ball.transform.position, v = body.velocity;
 		Vector3 to = new Vector3(from.x + v.x * Time.deltaTime, from.y + v.y * Time.deltaTime, 0);
 		if (Math.Abs(to.y) >= 7 && to.y * v.y > 0) {
 			v.y = -v.y;
 		}
-		foreach (string name in new[] { "Bumper1", "Bumper2" }) {
-			Vector3 bumper = GameObject.Find(name).transform.position;
-			if (Math.Abs(bumper.x - to.x) < 0.5f && Math.Abs(bumper.y - to.y) < 1.5f && (bumper.x - from.x) * v.x > 0) {
-				v.x = -v.x;
-			}
+		Vector3 bumper = Find(v.x > 0 ? "Bumper2" : "Bumper1").transform.position;
+		if (Math.Abs(bumper.x - to.x) < 0.5f && Math.Abs(bumper.y - to.y) < 1.5f) {
+			v.x = -v.x;
 		}
 		ball.transform.position = to;
 		body.velocity = v;
 		if (Math.Abs(to.x) >= 10) {
-			GameObject.Find(to.x > 0 ? "Goal1" : "Goal2").SendMessage("OnCollisionEnter", new Collision { collider = ball.GetComponent<Collider>() });
+			Find(to.x > 0 ? "Goal1" : "Goal2").SendMessage("OnCollisionEnter", new Collision { collider = ball.GetComponent<Collider>() });
 		}
 	}
 }
