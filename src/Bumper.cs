@@ -5,7 +5,7 @@ public class Bumper: MonoBehaviour {
 	/// <summary>The movement speed of the entity.</summary>
 	public float speed = 5.0f;
 
-	/// <summary>Indicates whether 1W is the player in control of this entity (opposed to 2W).</summary>
+	/// <summary>Indicates whether player 1 is the player in control of this entity (opposed to player 2).</summary>
 	public bool isBump1 = false;
 
 	/// <summary>Called when the game starts.</summary>

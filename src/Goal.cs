@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 
 /// <summary>An entity that keeps track of the scores of the players.</summary>
 public class Goal: MonoBehaviour {
-	/// <summary>Indicates whether 1W is the owner of the goal (opposed to 2W).</summary>
+	/// <summary>Indicates whether player 1 is the owner of the goal (opposed to player 2).</summary>
 	public bool isGoal1 = false;
 
 	/// <summary>The number of goals scored by the owner of the goal.</summary>

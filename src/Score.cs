@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>An entity that reports certain facts about the gameplay to the players.</summary>
 public class Score: MonoBehaviour {
-	/// <summary>Indicates whether this entity reports to 1W or 2W.</summary>
+	/// <summary>Indicates whether this entity reports to player 1 or player 2.</summary>
 	public bool isGoal1 = false;
 
 	/// <summary>Called when the game starts.</summary>
