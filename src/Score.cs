@@ -13,8 +13,8 @@ public class Score: MonoBehaviour {
 	/// <summary>Called at every frame.</summary>
 	private void Update() {
 		// Both objects are looked up by name every frame.
-		GameObject o = isGoal1 ? GameObject.Find("Goal1") : GameObject.Find("Goal2");
-		Goal goal = o.GetComponent<Goal>();
+		GameObject goalObject = isGoal1 ? GameObject.Find("Goal1") : GameObject.Find("Goal2");
+		Goal goal = goalObject.GetComponent<Goal>();
 		GetComponent<TextMesh>().text = goal.goals.ToString();
 	}
 }
